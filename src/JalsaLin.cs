@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Web;
@@ -197,6 +198,70 @@ namespace JalsaLin
         }
     }
 
+
+    [ServiceContract]
+    public interface ICMTRMFService
+    {
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetBudgetPreparationOutflowReloans> GetBudgetPreparationOutflowReloans(PostBudgetPreparationOutflowReloans vPostBudgetPreparationOutflowReloans);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetBudgetPreparationInflowCollections> BudgetPreparationInflowCollections(PostBudgetPreparationInflowCollections vPostBudgetPreparationInflowCollections);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetAllBranch> GetAllBranch(PostAllBranch vPostAllBranch);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetAllArea> GetAllArea(PostAllArea vPostAllArea);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetAllChannel> GetAllChannel(PostAllChannel vAllChannel);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetAllChartOfAccount> GetAllChartOfAccount(PostAllChartOfAccount vPostAllChartOfAccount);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetBudgetPreparationInflowCollectionInsurance> BudgetPreparationInflowCollectionInsurance(PostBudgetPreparationInflowCollectionInsurance vPostBudgetPreparationInflowCollectionInsurance);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetAllEmployee> GetAllEmployee(PostAllEmployee vPostAllEmployee);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetDailyCashFlowInflowCollections> DailyCashFlowInflowCollections(PostDailyCashFlowInflowCollections vPostDailyCashFlowInflowCollections);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetDailyCashflowChannelAmount> DailyCashflowChannelAmount(PostDailyCashflowChannelAmount vDailyCashflowChannelAmount);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetRemcoRequest> GetRemcoRequest(PostRemcoRequest vPostRemcoRequest);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetDailyCashFlowOtherReceipts> DailyCashFlowOtherReceipts(PostDailyCashFlowOtherReceipts vPostDailyCashFlowOtherReceipts);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetDailyCashFlowOtherDisbursements> DailyCashFlowOtherDisbursements(PostDailyCashFlowOtherDisbursements vPostDailyCashFlowOtherDisbursements);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetDailyCashFlowOutflowNewLoans> DailyCashFlowOutflowNewLoans(PostDailyCashFlowOutflowNewLoans vPostDailyCashFlowOutflowNewLoans);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<GetDailyCashFlowOutflowReLoans> DailyCashFlowOutflowReLoans(PostDailyCashFlowOutflowReLoans vPostDailyCashFlowOutflowReLoans);
+    }
 
     public class GetServiceData
     {

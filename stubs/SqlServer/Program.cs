@@ -54,7 +54,7 @@ class TdsSession(TcpClient client, int mariaDbPort)
                 Send(((MemoryStream)reply.BaseStream).ToArray());
             }
         }
-        catch (IOException) { }
+        catch (Exception e) { Console.Error.WriteLine(e.Message); }
         finally
         {
             db?.Dispose();

@@ -100,10 +100,9 @@ namespace JalsaLin
             {
                 string conStr = GetConStr();
                 SqlConnection sqlCon = new SqlConnection(conStr);
-                // After the constructor returns, sqlCon is never null, so Open always runs. A bad
-                // server name, bad credentials or an exhausted pool surfaces as an exception from
-                // Open.
-                if (sqlCon != null) sqlCon.Open();
+                // A bad server name, bad credentials or an exhausted pool surfaces as an exception
+                // from Open.
+                sqlCon.Open();
                 return sqlCon;
             }
             catch (Exception e)
@@ -118,7 +117,7 @@ namespace JalsaLin
             {
                 string conStr = GetConStr_LMS();
                 SqlConnection sqlCon = new SqlConnection(conStr);
-                if (sqlCon != null) sqlCon.Open();
+                sqlCon.Open();
                 return sqlCon;
             }
             catch (Exception e)
@@ -129,23 +128,19 @@ namespace JalsaLin
 
         public static string GetConStr()
         {
-            string conStr;
             // The connection string is built by plain concatenation, so a value containing ';' or
             // '=' would change how the whole string is parsed. Connect Timeout is in seconds
             // (360000 s = 100 hours), and Max Pool Size caps this string's pool at 200 open
             // connections.
-            conStr = "Data Source=" + vSrvName + "; User Id=" + vDbUser + "; Password=" + vPw + "; Database=" + vDBName + "; Connect Timeout=360000; pooling='true'; Max Pool Size=200;";
-            return conStr;
+            return "Data Source=" + vSrvName + "; User Id=" + vDbUser + "; Password=" + vPw + "; Database=" + vDBName + "; Connect Timeout=360000; pooling='true'; Max Pool Size=200;";
         }
 
         public static string GetConStr_LMS()
         {
-            string conStr;
             // This differs from GetConStr only in the Database value. ADO.NET keys pools by the
             // exact connection string, so the main and LMS databases each get their own pool of up
             // to 200.
-            conStr = "Data Source=" + vSrvName + "; User Id=" + vDbUser + "; Password=" + vPw + "; Database=" + vDBNameLMS + "; Connect Timeout=360000; pooling='true'; Max Pool Size=200;";
-            return conStr;
+            return "Data Source=" + vSrvName + "; User Id=" + vDbUser + "; Password=" + vPw + "; Database=" + vDBNameLMS + "; Connect Timeout=360000; pooling='true'; Max Pool Size=200;";
         }
 
         /// <summary>
